@@ -175,5 +175,201 @@ namespace SPDocumentor.FarmServices
 
             extendedFilePropertiesPart1.Properties = properties1;
         }
+        /// <summary>
+        /// Fills the body with the report of the local farm, read on each run: the title, a heading
+        /// and one numbered paragraph for each content web application, with its default-zone port
+        /// where it has one.
+        /// </summary>
+        private void GenerateMainDocumentPart1Content(DocumentFormat.OpenXml.Packaging.MainDocumentPart mainDocumentPart1)
+        {
+            DocumentFormat.OpenXml.Wordprocessing.Document document1 = new DocumentFormat.OpenXml.Wordprocessing.Document();
+            DocumentFormat.OpenXml.Wordprocessing.Body body1 = new DocumentFormat.OpenXml.Wordprocessing.Body();
+
+            DocumentFormat.OpenXml.Wordprocessing.Paragraph paragraph1 = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
+            DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paragraphProperties1 = new DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties();
+            paragraphProperties1.Append(new DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId() { Val = "Title" });
+            paragraph1.Append(paragraphProperties1);
+            paragraph1.Append(new DocumentFormat.OpenXml.Wordprocessing.Run(new DocumentFormat.OpenXml.Wordprocessing.Text("SHAREPOINT 2010 FARM DOCUMENTATION")));
+
+            DocumentFormat.OpenXml.Wordprocessing.Paragraph paragraph2 = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
+            DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paragraphProperties2 = new DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties();
+            paragraphProperties2.Append(new DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId() { Val = "Heading1" });
+            paragraph2.Append(paragraphProperties2);
+            paragraph2.Append(new DocumentFormat.OpenXml.Wordprocessing.Run(new DocumentFormat.OpenXml.Wordprocessing.Text("Web applications")));
+
+            body1.Append(paragraph1);
+            body1.Append(paragraph2);
+
+            foreach (SPWebApplication webApplication in SPWebService.ContentService.WebApplications)
+            {
+                int? port = Helper.GetPortNumber(webApplication);
+
+                DocumentFormat.OpenXml.Wordprocessing.Paragraph paragraph3 = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
+                DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties paragraphProperties3 = new DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties();
+                DocumentFormat.OpenXml.Wordprocessing.NumberingProperties numberingProperties1 = new DocumentFormat.OpenXml.Wordprocessing.NumberingProperties();
+                numberingProperties1.Append(new DocumentFormat.OpenXml.Wordprocessing.NumberingLevelReference() { Val = 0 });
+                numberingProperties1.Append(new DocumentFormat.OpenXml.Wordprocessing.NumberingId() { Val = 1 });
+
+                paragraphProperties3.Append(new DocumentFormat.OpenXml.Wordprocessing.ParagraphStyleId() { Val = "ListParagraph" });
+                paragraphProperties3.Append(numberingProperties1);
+                paragraph3.Append(paragraphProperties3);
+                // A web application without a default-zone binding is listed by name alone.
+                paragraph3.Append(new DocumentFormat.OpenXml.Wordprocessing.Run(new DocumentFormat.OpenXml.Wordprocessing.Text(port.HasValue ? webApplication.Name + ", port " + port : webApplication.Name)));
+
+                body1.Append(paragraph3);
+            }
+
+            document1.Append(body1);
+
+            mainDocumentPart1.Document = document1;
+        }
+
+        private void GenerateThemePart1Content(DocumentFormat.OpenXml.Packaging.ThemePart themePart1)
+        {
+            DocumentFormat.OpenXml.Drawing.Theme theme1 = new DocumentFormat.OpenXml.Drawing.Theme("<a:theme xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" name=\"Office Theme\"><a:themeElements>"
+                + "<a:clrScheme name=\"Office\"><a:dk1><a:srgbClr val=\"000000\"/></a:dk1><a:lt1><a:srgbClr val=\"FFFFFF\"/></a:lt1><a:dk2><a:srgbClr val=\"1F497D\"/></a:dk2><a:lt2><a:srgbClr val=\"EEECE1\"/></a:lt2>"
+                + "<a:accent1><a:srgbClr val=\"4F81BD\"/></a:accent1><a:accent2><a:srgbClr val=\"C0504D\"/></a:accent2><a:accent3><a:srgbClr val=\"9BBB59\"/></a:accent3><a:accent4><a:srgbClr val=\"8064A2\"/></a:accent4>"
+                + "<a:accent5><a:srgbClr val=\"4BACC6\"/></a:accent5><a:accent6><a:srgbClr val=\"F79646\"/></a:accent6><a:hlink><a:srgbClr val=\"0000FF\"/></a:hlink><a:folHlink><a:srgbClr val=\"800080\"/></a:folHlink></a:clrScheme>"
+                + "<a:fontScheme name=\"Office\"><a:majorFont><a:latin typeface=\"Cambria\"/><a:ea typeface=\"\"/><a:cs typeface=\"\"/></a:majorFont><a:minorFont><a:latin typeface=\"Calibri\"/><a:ea typeface=\"\"/><a:cs typeface=\"\"/></a:minorFont></a:fontScheme>"
+                + "<a:fmtScheme name=\"Office\"><a:fillStyleLst><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill></a:fillStyleLst>"
+                + "<a:lnStyleLst><a:ln><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill></a:ln><a:ln><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill></a:ln><a:ln><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill></a:ln></a:lnStyleLst>"
+                + "<a:effectStyleLst><a:effectStyle><a:effectLst/></a:effectStyle><a:effectStyle><a:effectLst/></a:effectStyle><a:effectStyle><a:effectLst/></a:effectStyle></a:effectStyleLst>"
+                + "<a:bgFillStyleLst><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill><a:solidFill><a:schemeClr val=\"phClr\"/></a:solidFill></a:bgFillStyleLst></a:fmtScheme>"
+                + "</a:themeElements></a:theme>");
+
+            themePart1.Theme = theme1;
+        }
+
+        /// <summary>
+        /// Defines the one decimal list that numbers the web-application paragraphs.
+        /// </summary>
+        private void GenerateNumberingDefinitionsPart1Content(DocumentFormat.OpenXml.Packaging.NumberingDefinitionsPart numberingDefinitionsPart1)
+        {
+            DocumentFormat.OpenXml.Wordprocessing.Numbering numbering1 = new DocumentFormat.OpenXml.Wordprocessing.Numbering();
+
+            DocumentFormat.OpenXml.Wordprocessing.AbstractNum abstractNum1 = new DocumentFormat.OpenXml.Wordprocessing.AbstractNum() { AbstractNumberId = 0 };
+            DocumentFormat.OpenXml.Wordprocessing.Level level1 = new DocumentFormat.OpenXml.Wordprocessing.Level() { LevelIndex = 0 };
+            DocumentFormat.OpenXml.Wordprocessing.PreviousParagraphProperties previousParagraphProperties1 = new DocumentFormat.OpenXml.Wordprocessing.PreviousParagraphProperties();
+            previousParagraphProperties1.Append(new DocumentFormat.OpenXml.Wordprocessing.Indentation() { Left = "720", Hanging = "360" });
+
+            level1.Append(new DocumentFormat.OpenXml.Wordprocessing.StartNumberingValue() { Val = 1 });
+            level1.Append(new DocumentFormat.OpenXml.Wordprocessing.NumberingFormat() { Val = DocumentFormat.OpenXml.Wordprocessing.NumberFormatValues.Decimal });
+            level1.Append(new DocumentFormat.OpenXml.Wordprocessing.LevelText() { Val = "%1." });
+            level1.Append(new DocumentFormat.OpenXml.Wordprocessing.LevelJustification() { Val = DocumentFormat.OpenXml.Wordprocessing.LevelJustificationValues.Left });
+            level1.Append(previousParagraphProperties1);
+
+            abstractNum1.Append(level1);
+
+            DocumentFormat.OpenXml.Wordprocessing.NumberingInstance numberingInstance1 = new DocumentFormat.OpenXml.Wordprocessing.NumberingInstance() { NumberID = 1 };
+            numberingInstance1.Append(new DocumentFormat.OpenXml.Wordprocessing.AbstractNumId() { Val = 0 });
+
+            numbering1.Append(abstractNum1);
+            numbering1.Append(numberingInstance1);
+
+            numberingDefinitionsPart1.Numbering = numbering1;
+        }
+
+        private void GenerateFontTablePart1Content(DocumentFormat.OpenXml.Packaging.FontTablePart fontTablePart1)
+        {
+            DocumentFormat.OpenXml.Wordprocessing.Fonts fonts1 = new DocumentFormat.OpenXml.Wordprocessing.Fonts();
+            fonts1.Append(new DocumentFormat.OpenXml.Wordprocessing.Font() { Name = "Calibri" });
+            fonts1.Append(new DocumentFormat.OpenXml.Wordprocessing.Font() { Name = "Cambria" });
+
+            fontTablePart1.Fonts = fonts1;
+        }
+
+        // Cover-page properties, as Word keeps them for a report with a cover page.
+        private void GenerateCustomXmlPart1Content(DocumentFormat.OpenXml.Packaging.CustomXmlPart customXmlPart1)
+        {
+            customXmlPart1.FeedData(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("<CoverPageProperties xmlns=\"http://schemas.microsoft.com/office/2006/coverPageProps\"><PublishDate/><Abstract/><CompanyAddress/><CompanyPhone/><CompanyFax/><CompanyEmail/></CoverPageProperties>")));
+        }
+
+        private void GenerateCustomXmlPropertiesPart1Content(DocumentFormat.OpenXml.Packaging.CustomXmlPropertiesPart customXmlPropertiesPart1)
+        {
+            DocumentFormat.OpenXml.CustomXmlDataProperties.DataStoreItem dataStoreItem1 = new DocumentFormat.OpenXml.CustomXmlDataProperties.DataStoreItem() { ItemId = "{23C84F27-5D31-43D2-91DA-CD27CA4DA625}" };
+            DocumentFormat.OpenXml.CustomXmlDataProperties.SchemaReferences schemaReferences1 = new DocumentFormat.OpenXml.CustomXmlDataProperties.SchemaReferences();
+            schemaReferences1.Append(new DocumentFormat.OpenXml.CustomXmlDataProperties.SchemaReference() { Uri = "http://schemas.microsoft.com/office/2006/coverPageProps" });
+
+            dataStoreItem1.Append(schemaReferences1);
+
+            customXmlPropertiesPart1.DataStoreItem = dataStoreItem1;
+        }
+
+        // The bibliography sources, empty, in the style Word selects by default.
+        private void GenerateCustomXmlPart2Content(DocumentFormat.OpenXml.Packaging.CustomXmlPart customXmlPart2)
+        {
+            customXmlPart2.FeedData(new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes("<b:Sources SelectedStyle=\"\\APA.XSL\" StyleName=\"APA\" xmlns:b=\"http://schemas.openxmlformats.org/officeDocument/2006/bibliography\" xmlns=\"http://schemas.openxmlformats.org/officeDocument/2006/bibliography\"/>")));
+        }
+
+        private void GenerateCustomXmlPropertiesPart2Content(DocumentFormat.OpenXml.Packaging.CustomXmlPropertiesPart customXmlPropertiesPart2)
+        {
+            DocumentFormat.OpenXml.CustomXmlDataProperties.DataStoreItem dataStoreItem2 = new DocumentFormat.OpenXml.CustomXmlDataProperties.DataStoreItem() { ItemId = "{DD853316-935C-4AF1-A278-A0DF5B888256}" };
+            DocumentFormat.OpenXml.CustomXmlDataProperties.SchemaReferences schemaReferences2 = new DocumentFormat.OpenXml.CustomXmlDataProperties.SchemaReferences();
+            schemaReferences2.Append(new DocumentFormat.OpenXml.CustomXmlDataProperties.SchemaReference() { Uri = "http://schemas.openxmlformats.org/officeDocument/2006/bibliography" });
+
+            dataStoreItem2.Append(schemaReferences2);
+
+            customXmlPropertiesPart2.DataStoreItem = dataStoreItem2;
+        }
+
+        private void GenerateWebSettingsPart1Content(DocumentFormat.OpenXml.Packaging.WebSettingsPart webSettingsPart1)
+        {
+            webSettingsPart1.WebSettings = new DocumentFormat.OpenXml.Wordprocessing.WebSettings();
+        }
+
+        private void GenerateDocumentSettingsPart1Content(DocumentFormat.OpenXml.Packaging.DocumentSettingsPart documentSettingsPart1)
+        {
+            documentSettingsPart1.Settings = new DocumentFormat.OpenXml.Wordprocessing.Settings();
+        }
+
+        /// <summary>
+        /// Defines the Normal default and the paragraph styles the body names: Title, Heading1 and
+        /// ListParagraph.
+        /// </summary>
+        private void GenerateStyleDefinitionsPart1Content(DocumentFormat.OpenXml.Packaging.StyleDefinitionsPart styleDefinitionsPart1)
+        {
+            DocumentFormat.OpenXml.Wordprocessing.Styles styles1 = new DocumentFormat.OpenXml.Wordprocessing.Styles();
+
+            DocumentFormat.OpenXml.Wordprocessing.Style style1 = new DocumentFormat.OpenXml.Wordprocessing.Style() { Type = DocumentFormat.OpenXml.Wordprocessing.StyleValues.Paragraph, StyleId = "Normal", Default = true };
+            style1.Append(new DocumentFormat.OpenXml.Wordprocessing.StyleName() { Val = "Normal" });
+
+            DocumentFormat.OpenXml.Wordprocessing.Style style2 = new DocumentFormat.OpenXml.Wordprocessing.Style() { Type = DocumentFormat.OpenXml.Wordprocessing.StyleValues.Paragraph, StyleId = "Title" };
+            DocumentFormat.OpenXml.Wordprocessing.StyleRunProperties styleRunProperties1 = new DocumentFormat.OpenXml.Wordprocessing.StyleRunProperties();
+            styleRunProperties1.Append(new DocumentFormat.OpenXml.Wordprocessing.FontSize() { Val = "52" });
+
+            style2.Append(new DocumentFormat.OpenXml.Wordprocessing.StyleName() { Val = "Title" });
+            style2.Append(new DocumentFormat.OpenXml.Wordprocessing.BasedOn() { Val = "Normal" });
+            style2.Append(new DocumentFormat.OpenXml.Wordprocessing.NextParagraphStyle() { Val = "Normal" });
+            style2.Append(styleRunProperties1);
+
+            DocumentFormat.OpenXml.Wordprocessing.Style style3 = new DocumentFormat.OpenXml.Wordprocessing.Style() { Type = DocumentFormat.OpenXml.Wordprocessing.StyleValues.Paragraph, StyleId = "Heading1" };
+            DocumentFormat.OpenXml.Wordprocessing.StyleParagraphProperties styleParagraphProperties1 = new DocumentFormat.OpenXml.Wordprocessing.StyleParagraphProperties();
+            styleParagraphProperties1.Append(new DocumentFormat.OpenXml.Wordprocessing.KeepNext());
+            styleParagraphProperties1.Append(new DocumentFormat.OpenXml.Wordprocessing.OutlineLevel() { Val = 0 });
+            DocumentFormat.OpenXml.Wordprocessing.StyleRunProperties styleRunProperties2 = new DocumentFormat.OpenXml.Wordprocessing.StyleRunProperties();
+            styleRunProperties2.Append(new DocumentFormat.OpenXml.Wordprocessing.Bold());
+            styleRunProperties2.Append(new DocumentFormat.OpenXml.Wordprocessing.FontSize() { Val = "28" });
+
+            style3.Append(new DocumentFormat.OpenXml.Wordprocessing.StyleName() { Val = "heading 1" });
+            style3.Append(new DocumentFormat.OpenXml.Wordprocessing.BasedOn() { Val = "Normal" });
+            style3.Append(new DocumentFormat.OpenXml.Wordprocessing.NextParagraphStyle() { Val = "Normal" });
+            style3.Append(styleParagraphProperties1);
+            style3.Append(styleRunProperties2);
+
+            DocumentFormat.OpenXml.Wordprocessing.Style style4 = new DocumentFormat.OpenXml.Wordprocessing.Style() { Type = DocumentFormat.OpenXml.Wordprocessing.StyleValues.Paragraph, StyleId = "ListParagraph" };
+            DocumentFormat.OpenXml.Wordprocessing.StyleParagraphProperties styleParagraphProperties2 = new DocumentFormat.OpenXml.Wordprocessing.StyleParagraphProperties();
+            styleParagraphProperties2.Append(new DocumentFormat.OpenXml.Wordprocessing.Indentation() { Left = "720" });
+
+            style4.Append(new DocumentFormat.OpenXml.Wordprocessing.StyleName() { Val = "List Paragraph" });
+            style4.Append(new DocumentFormat.OpenXml.Wordprocessing.BasedOn() { Val = "Normal" });
+            style4.Append(styleParagraphProperties2);
+
+            styles1.Append(style1);
+            styles1.Append(style2);
+            styles1.Append(style3);
+            styles1.Append(style4);
+
+            styleDefinitionsPart1.Styles = styles1;
+        }
     }
 }
