@@ -11,7 +11,7 @@ namespace SPDocumentor.FarmServices
         public static int? GetPortNumber(SPWebApplication application)
         {
             int? retVal = null;
-            SPIisSettings iisSettings = null;
+            SPIisSettings iisSettings;
 
             if (application.IisSettings.TryGetValue(SPUrlZone.Default, out iisSettings))
             {
@@ -23,9 +23,7 @@ namespace SPDocumentor.FarmServices
                     {
                         // Only the first server binding is read, so extra bindings in the default
                         // zone never affect the result.
-                        var serverBinding = bindings[0];
-
-                        retVal = serverBinding.Port;
+                        retVal = bindings[0].Port;
                     }
                 }
             }

@@ -1,4 +1,3 @@
-using System;
 using System.Xml;
 using DocumentFormat.OpenXml.Packaging;
 
@@ -21,8 +20,8 @@ namespace SPDocumentor.FarmServices
             document.PackageProperties.Revision = "26";
             // RoundtripKind keeps the trailing Z, so both dates parse as UTC rather than being
             // shifted to local time.
-            document.PackageProperties.Created = new DateTime?(XmlConvert.ToDateTime("2013-09-22T14:24:00Z", XmlDateTimeSerializationMode.RoundtripKind));
-            document.PackageProperties.Modified = new DateTime?(XmlConvert.ToDateTime("2013-09-22T16:09:00Z", XmlDateTimeSerializationMode.RoundtripKind));
+            document.PackageProperties.Created = XmlConvert.ToDateTime("2013-09-22T14:24:00Z", XmlDateTimeSerializationMode.RoundtripKind);
+            document.PackageProperties.Modified = XmlConvert.ToDateTime("2013-09-22T16:09:00Z", XmlDateTimeSerializationMode.RoundtripKind);
             document.PackageProperties.LastModifiedBy = "Jane Doe";
         }
     }
